@@ -1,5 +1,4 @@
 using FentaTec.Properties;
-using FentaTec.Reports;
 using System;
 using System.Drawing;
 using System.IO.Ports;
@@ -9,7 +8,6 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Management;
-using Microsoft.Reporting.WinForms;
 using System.Timers;
 using Timer = System.Timers.Timer;
 using System.Security.AccessControl;
