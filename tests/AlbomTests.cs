@@ -35,12 +35,12 @@ public class AlbomTests : IDisposable
         return path;
     }
 
-    private static void Album(string key, string title, int files)
+    private static void Album(string key, string title, int files, bool cover = true)
     {
         var folder = Directory.CreateDirectory(Cvariables.AlbumPath + key + ".srcDTRaba").FullName;
         File.WriteAllLines(Path.Combine("Albom", key + ".txt"), new[] { " 1405/09/23 ", title });
-        Picture(Path.Combine(folder, "cover.png"));
-        for (int i = 1; i < files; i++) File.WriteAllText(Path.Combine(folder, i + ".txt"), "not a picture");
+        if (cover) Picture(Path.Combine(folder, "cover.png"));
+        for (int i = cover ? 1 : 0; i < files; i++) File.WriteAllText(Path.Combine(folder, i + ".txt"), "not a picture");
     }
 
     private static FalbomShow Show()
@@ -66,9 +66,11 @@ public class AlbomTests : IDisposable
     {
         Album("trip", "سفر", 3);
         Album("two", "دو", 2);
+        Album("notes", "یادداشت", 3, false);
         using (var form = Show())
         {
-            var tile = Tiles(form).Single();
+            Assert.Null(Tiles(form).Single(t => t._ID == "notes")._Picture);
+            var tile = Tiles(form).Single(t => t._ID != "notes");
             Assert.Equal("trip", tile._ID);
             Assert.Equal("سفر", tile._StrAlbom);
             Assert.Equal("1405/09/23", tile._StrTarikh);
