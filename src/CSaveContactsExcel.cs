@@ -142,9 +142,9 @@ namespace FentaTec
                     oRange.Cells.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
 
                     oRange = oSheet.get_Range("A" + (i + 1).ToString(), "A" + (i + 1).ToString());
-                    // Column A gets a zero-based row number rather than a grid value, so the first
-                    // data row shows 0.
-                    int a = i - 1;
+                    // Column A gets the row number rather than a grid value, so the first data row
+                    // shows 1.
+                    int a = i;
                     var b = Convert.ToString(a);
                     oRange.Value2 = (b);
                     oRange.VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
