@@ -45,6 +45,8 @@ namespace FentaTec
 
         private void LoadAlbums()
         {
+            // The old tiles are disposed, which frees their handles and covers.
+            foreach (Control tile in PnlAlbomView.Controls.Cast<Control>().ToList()) tile.Dispose();
             PnlAlbomView.Controls.Clear();
 
             try
@@ -185,7 +187,7 @@ namespace FentaTec
             FBlakUi frm = new FBlakUi();
             // The overlay stays up only while ShowDialog blocks.
             frm.Show();
-            new FalbomAdd().ShowDialog();
+            using (var frmAdd = new FalbomAdd()) frmAdd.ShowDialog();
             frm.Close();
         }
 

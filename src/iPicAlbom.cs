@@ -55,6 +55,12 @@ namespace FentaTec
             set { lblAks.Text = value; }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && picAks.Image != null) picAks.Image.Dispose();
+            base.Dispose(disposing);
+        }
+
         private void InitializeComponent()
         {
             picAks = new PictureBox();
