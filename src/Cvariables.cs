@@ -21,8 +21,8 @@ namespace Singletons
         public static string FontName = "Tahoma";
         public static float FontSize = 9F;
 
-        public static string Ravish_7_2_5 = "آلبوم‌ها";
-        public static Color OrantCologe = Color.FromArgb(204, 85, 0);
+        public static string AlbumsTitle = "آلبوم‌ها";
+        public static Color OrangeColor = Color.FromArgb(204, 85, 0);
         public static string ERavishName;
     }
 }

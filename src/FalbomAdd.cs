@@ -168,7 +168,7 @@ namespace FentaTec
             // 
             AutoScaleDimensions = new SizeF(96F, 96F);
             AutoScaleMode = AutoScaleMode.Dpi;
-            BackColor = Cvariables.OrantCologe;
+            BackColor = Cvariables.OrangeColor;
             ClientSize = new Size(402, 332);
             Controls.Add(lblAlbomName);
             Controls.Add(txtAlbomName);

@@ -223,7 +223,7 @@ namespace FentaTec
             lblHedAlbom.Name = nameof(lblHedAlbom);
             lblHedAlbom.Size = new Size(72, 30);
             lblHedAlbom.TabIndex = 2;
-            lblHedAlbom.Text = Cvariables.Ravish_7_2_5;
+            lblHedAlbom.Text = Cvariables.AlbumsTitle;
             // 
             // lblAlbomName
             // 
@@ -279,12 +279,12 @@ namespace FentaTec
             // 
             AutoScaleDimensions = new SizeF(96F, 96F);
             AutoScaleMode = AutoScaleMode.Dpi;
-            BackColor = Cvariables.OrantCologe;
+            BackColor = Cvariables.OrangeColor;
             ClientSize = new Size(600, 500);
             Controls.Add(PnlAlbomView);
             Controls.Add(clsPictureView);
             Name = (nameof(Cvariables.ERavishName));
-            Text = Cvariables.Ravish_7_2_5;
+            Text = Cvariables.AlbumsTitle;
             Activated += FalbomShow_Activated;
             Load += FalbomShow_Load;
             Resize += FalbomShow_Resize;
