@@ -77,15 +77,14 @@ namespace FentaTec
                 for (int i = 1; i < oDataGrid1.RowCount + 1; i++)
                 {
                     Excel.Range oRange = oSheet.get_Range("I" + (i + 1).ToString(), "I" + (i + 1).ToString());
-                    Excel.Range rng = oRange;
                     // The text format is set before the value, so Excel keeps the value as typed
                     // text and does not turn it into a number. Columns I, G and D follow this
                     // order.
-                    rng.NumberFormat = "@";
+                    oRange.NumberFormat = "@";
                     // Grid cells 1 to 8 go to sheet columns B to I, so the grid needs at least 9
                     // columns or this throws. Grid cell 0 is never exported.
-                    rng.Value2 = oDataGrid1.Rows[i - 1].Cells[8].Value;
-                    rng.VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
+                    oRange.Value2 = oDataGrid1.Rows[i - 1].Cells[8].Value;
+                    oRange.VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
                     oRange.Font.Size = 10;
                     oRange.HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
                     oRange.Cells.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
@@ -144,9 +143,7 @@ namespace FentaTec
                     oRange = oSheet.get_Range("A" + (i + 1).ToString(), "A" + (i + 1).ToString());
                     // Column A gets the row number rather than a grid value, so the first data row
                     // shows 1.
-                    int a = i;
-                    var b = Convert.ToString(a);
-                    oRange.Value2 = (b);
+                    oRange.Value2 = Convert.ToString(i);
                     oRange.VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
                     oRange.Font.Size = 10;
                     oRange.HorizontalAlignment = Excel.XlHAlign.xlHAlignRight;
@@ -159,7 +156,7 @@ namespace FentaTec
             {
                 // The caller is never told that the export failed. The message shows the whole
                 // exception text.
-                DialogResult result = MessageBox.Show("Error occurs while exporting contacts to Excel:  " + objErrorExcel);
+                MessageBox.Show("Error occurs while exporting contacts to Excel:  " + objErrorExcel);
             }
         }
     }

@@ -80,7 +80,7 @@ namespace FentaTec
             byte[] todecode_byte = Convert.FromBase64String(encodedData);
             int charCount = utf8Decode.GetCharCount(todecode_byte, 0, todecode_byte.Length);
             char[] decoded_char = new char[charCount];
-            int awd = utf8Decode.GetChars(todecode_byte,
+            utf8Decode.GetChars(todecode_byte,
                 0, todecode_byte.Length, decoded_char, 0);
             string result = new String(decoded_char);
             return result;
