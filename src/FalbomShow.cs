@@ -2,7 +2,6 @@ using FentaTec;
 using Singletons;
 
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
@@ -51,12 +50,10 @@ namespace FentaTec
 
             try
             {
-                var albomPath = Cvariables.AlbumPath;
                 // A null path becomes "", which makes GetDirectories throw; the outer catch then
                 // leaves the panel empty.
-                if (ReferenceEquals(albomPath, null)) albomPath = "";
-                var albomDir = albomPath;
-                var listAlbPath = System.IO.Directory.GetDirectories(albomDir);
+                var albomPath = Cvariables.AlbumPath ?? "";
+                var listAlbPath = System.IO.Directory.GetDirectories(albomPath);
 
                 foreach (string dir in listAlbPath)
                 {
@@ -64,7 +61,7 @@ namespace FentaTec
                     // example, with AlbumPath "D:\Alb\", the folder "D:\Alb\Trip.srcDTRaba" gives
                     // "Trip".
                     var fileName =
-                        dir.Replace(albomDir, "").Replace(
+                        dir.Replace(albomPath, "").Replace(
                             ".srcDTRaba", "");
 
 
@@ -136,31 +133,20 @@ namespace FentaTec
                 // MaxCols is 0, the modulo throws, and the tiles not yet placed keep their old
                 // positions.
                 int MaxCols = MaxWidth / SpacingWidth;
-                IEnumerator EnumControl = PnlAlbomView.Controls.GetEnumerator();
-                try
+                foreach (Control control in PnlAlbomView.Controls)
                 {
-                    while (EnumControl.MoveNext())
+                    // Only tiles advance the grid position.
+                    if (control is iPicAlbom)
                     {
-                        Control control = (Control)EnumControl.Current;
-                        // Only tiles advance the grid position.
-                        if (control is iPicAlbom)
+                        i = i + 1;
+                        control.Location = controlpoint;
+                        controlpoint.X = controlpoint.X + SpacingWidth + 1;
+                        if (i % MaxCols == 0)
                         {
-                            i = i + 1;
-                            control.Location = controlpoint;
-                            controlpoint.X = controlpoint.X + SpacingWidth + 1;
-                            if (i % MaxCols == 0)
-                            {
-                                controlpoint.Y = controlpoint.Y + SpacingHeight + 1;
-                                controlpoint.X = 0;
-                            }
+                            controlpoint.Y = controlpoint.Y + SpacingHeight + 1;
+                            controlpoint.X = 0;
                         }
                     }
-                }
-                finally
-                {
-                    IDisposable disposable = EnumControl as IDisposable;
-                    if (disposable != null)
-                        disposable.Dispose();
                 }
             }
             catch
